@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class LevelLoad : MonoBehaviour
+{
+
+    public GameObject[] LevelsArray;
+
+    // Use this for initialization
+    void Start()
+    {
+        int i = PlayerPrefs.GetInt("LevelSelected");
+        // LevelSelected is 1-based, so level 1 maps to index 0. An unset value of 0 would give
+        // index -1 and fail.
+        LevelsArray[i - 1].SetActive(true);
+    }
+}
