@@ -83,7 +83,6 @@ public class GamePlayScene : SceneObjects
     public GameObject traffic;
     public GameObject finish;
     public Text timerLabel;
-    public AudioSource sound;
     public Enter_Car enterCar;
     public cameCahnger cameraButton;
     public ControllerChange controls;
@@ -101,7 +100,7 @@ public class GamePlayScene : SceneObjects
         GameObject winPanel = Ui("Win panel");
         timerLabel = Ui("Timer", true).AddComponent<Text>();
         timerLabel.gameObject.tag = "Timr";
-        sound = Scenes.Make("Sounds").AddComponent<AudioSource>();
+        AudioSource sound = Scenes.Make("Sounds").AddComponent<AudioSource>();
         GameObject carControls = Scenes.Make("Car controls", false);
 
         car = Scenes.Make("Police car");

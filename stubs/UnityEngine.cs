@@ -277,7 +277,7 @@ namespace UnityEngine
     // The engine's part: the objects of the loaded scene and the frame loop that calls their scripts.
     public static class Engine
     {
-        public const float frame = 0.02f;
+        const float frame = 0.02f;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Tuple<double, Action>> scheduled = new List<Tuple<double, Action>>();
         static double now;
