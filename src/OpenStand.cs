@@ -12,15 +12,13 @@ public class OpenStand : MonoBehaviour
     public Animator Police_Anim;
 
     /// <summary>
-    /// Only the object tagged Player can raise the ID prompt. The collider is then turned off, so
-    /// the prompt is not raised again while the player stays inside.
+    /// Only the object tagged Player can raise the ID prompt.
     /// </summary>
     void OnTriggerEnter(Collider col)
     {
         if (col.gameObject.tag == "Player")
         {
             show_id.SetActive(true);
-            gameObject.GetComponent<BoxCollider>().enabled = false;
         }
     }
 

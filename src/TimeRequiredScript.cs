@@ -70,7 +70,8 @@ public class TimeRequiredScript : MonoBehaviour
 
     public void WinLevel()
     {
-        islevelfailed = false;
+        islevelfailed = true;
+        CancelInvoke("LevelFailed");
         AdsTest._ShowAdmobIntertitial();
         // Winning level n unlocks "Level(n+1)", which is the key Main reads.
         int a = PlayerPrefs.GetInt("LevelSelected") + 1;

@@ -117,7 +117,12 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            Engine.Schedule(time, () => Engine.Call(this, methodName));
+            Engine.Schedule(time, () => Engine.Call(this, methodName), Tuple.Create(this, methodName));
+        }
+
+        public void CancelInvoke(string methodName)
+        {
+            Engine.Cancel(Tuple.Create(this, methodName));
         }
 
         public void StartCoroutine(string methodName)
@@ -279,7 +284,7 @@ namespace UnityEngine
     {
         const float frame = 0.02f;
         internal static readonly List<GameObject> objects = new List<GameObject>();
-        static readonly List<Tuple<double, Action>> scheduled = new List<Tuple<double, Action>>();
+        static readonly List<Tuple<double, Action, object>> scheduled = new List<Tuple<double, Action, object>>();
         static double now;
 
         // Advances the game by the given seconds of real time, one frame at a time.
@@ -295,7 +300,7 @@ namespace UnityEngine
                     Call(s, "Start");
                 });
                 Each(s => s.started, s => Call(s, "Update"));
-                foreach (Tuple<double, Action> item in scheduled.FindAll(t => t.Item1 <= now + 1e-4))
+                foreach (Tuple<double, Action, object> item in scheduled.FindAll(t => t.Item1 <= now + 1e-4))
                 {
                     if (scheduled.Remove(item))
                     {
@@ -323,9 +328,14 @@ namespace UnityEngine
             PlayerPrefs.DeleteAll();
         }
 
-        internal static void Schedule(float delay, Action action)
+        internal static void Schedule(float delay, Action action, object invoked = null)
         {
-            scheduled.Add(Tuple.Create(now + delay, action));
+            scheduled.Add(Tuple.Create(now + delay, action, invoked));
+        }
+
+        internal static void Cancel(object invoked)
+        {
+            scheduled.RemoveAll(t => Equals(t.Item3, invoked));
         }
 
         internal static void Resume(IEnumerator routine)
