@@ -21,7 +21,6 @@ public class Police_Lights : MonoBehaviour
         blue_Light.SetActive(true);
         // Calling Start again makes a loop that swaps red and blue every 0.5 seconds, one second
         // per full cycle.
-        Invoke("Start", 0.5f)
-        ;
+        Invoke("Start", 0.5f);
     }
 }
