@@ -8,9 +8,9 @@ public class LevelLoad : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        int i = PlayerPrefs.GetInt("LevelSelected");
+        int level = PlayerPrefs.GetInt("LevelSelected");
         // LevelSelected is 1-based, so level 1 maps to index 0. An unset value of 0 would give
         // index -1 and fail.
-        LevelsArray[i - 1].SetActive(true);
+        LevelsArray[level - 1].SetActive(true);
     }
 }

@@ -74,8 +74,8 @@ public class TimeRequiredScript : MonoBehaviour
         CancelInvoke("LevelFailed");
         AdsTest._ShowAdmobIntertitial();
         // Winning level n unlocks "Level(n+1)", which is the key Main reads.
-        int a = PlayerPrefs.GetInt("LevelSelected") + 1;
-        PlayerPrefs.SetInt("Level" + a, 1);
+        int nextLevel = PlayerPrefs.GetInt("LevelSelected") + 1;
+        PlayerPrefs.SetInt("Level" + nextLevel, 1);
         btnSound.Play();
         WinPanel.SetActive(true);
         Invoke("timeScale", 1f);
