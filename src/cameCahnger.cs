@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The class name is spelled differently from the file name; the name here is the one the scene
-/// refers to.
+/// The class name is the one the scene refers to.
 /// </summary>
 public class cameCahnger : MonoBehaviour
 {
