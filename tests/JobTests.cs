@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of shared/JOBS.md, in its order.
+// One test for each thing the game does, from the menu to the debug helpers.
 public class JobTests : SceneTest
 {
     [Fact]

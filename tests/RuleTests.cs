@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// The rules that the jobs rest on.
+// The rules behind those: unlocking, the countdown and its fail, triggers and aiming.
 public class RuleTests : SceneTest
 {
     [Fact]
